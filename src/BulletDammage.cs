@@ -1,0 +1,26 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class BulletDammage : MonoBehaviour
+{
+    public int Dammage;
+
+    public BulletDammage()
+    {
+        Dammage = 100;
+    }
+
+    public virtual void OnCollisionEnter(Collision info)
+    {
+        // The receiver on the hit object gets the damage value; with DontRequireReceiver, objects
+        // without an ApplyDammage method are silently skipped.
+        info.transform.SendMessage("ApplyDammage", Dammage, SendMessageOptions.DontRequireReceiver);
+    }
+
+    public virtual void Main()
+    {
+    }
+}

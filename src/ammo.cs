@@ -1,0 +1,25 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class ammo : MonoBehaviour
+{
+    [NonSerialized]
+    public static int CurrentAmmo;
+    public int InternalAmmo;
+    public GameObject AmmoDisplay;
+
+    public virtual void Update()
+    {
+        // Equalize local and global vars
+        InternalAmmo = CurrentAmmo;
+        AmmoDisplay.GetComponent<Text>().text = RuntimeServices.op_Addition(string.Empty, InternalAmmo);
+    }
+
+    public virtual void Main()
+    {
+    }
+}

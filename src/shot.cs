@@ -1,0 +1,28 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class shot : MonoBehaviour
+{
+    public shot()
+    {
+    }
+
+    public virtual void Update()
+    {
+        if (Input.GetButtonDown("Fire1"))
+        {
+            var s = GetComponent<AudioSource>();
+            s.Play();
+            GetComponent<Animation>().Play("rifle own");
+            // This takes from GlobalAmmo even at zero, so the count can go negative.
+            GlobalAmmo.CurrentAmmo -= 1;
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
