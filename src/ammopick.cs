@@ -13,7 +13,7 @@ public class ammopick : MonoBehaviour
     public virtual void OnTriggerEnter(Collider col)
     {
         // Any collider entering the trigger collects it; deactivating prevents a second pickup.
-        ammo.CurrentAmmo += 10;
+        GlobalAmmo.CurrentAmmo += 10;
         gameObject.SetActive(false);
     }
 

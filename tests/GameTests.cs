@@ -34,6 +34,19 @@ public class GameTests
     }
 
     [Fact]
+    public void PickupAddsTenOnlyOnce()
+    {
+        Program.Build();
+        GlobalAmmo.CurrentAmmo = 0;
+        Program.Step("to 5 0 0");
+        Assert.Contains("ammo=10 ", Program.Step(""));
+        Program.Step("to 0 0 0");
+        Program.Step("to 5 0 0");
+        Assert.Contains("ammo=10 ", Program.Step(""));
+        Assert.DoesNotContain(Scene.current.objects, o => o.name == "ammo pickup" && o.active);
+    }
+
+    [Fact]
     public void BulletFliesAlongFacingForThreeSeconds()
     {
         Program.Build();
