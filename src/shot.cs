@@ -12,12 +12,11 @@ public class shot : MonoBehaviour
 
     public virtual void Update()
     {
-        if (Input.GetButtonDown("Fire1"))
+        if (Input.GetButtonDown("Fire1") && GlobalAmmo.CurrentAmmo > 0)
         {
             var s = GetComponent<AudioSource>();
             s.Play();
             GetComponent<Animation>().Play("rifle own");
-            // This takes from GlobalAmmo even at zero, so the count can go negative.
             GlobalAmmo.CurrentAmmo -= 1;
         }
     }

@@ -23,14 +23,17 @@ public class GameTests
     }
 
     [Fact]
-    public void ShotPlaysAndSpendsAmmo()
+    public void ShotPlaysAndSpendsOnlyWithAmmo()
     {
         Program.Build();
         var output = new StringWriter();
         Console.SetOut(output);
         GlobalAmmo.CurrentAmmo = 1;
         Assert.Contains("ammo=0 ", Program.Step("Fire1"));
-        Assert.Equal("player: sound played\nplayer: animation rifle own played\n", output.ToString());
+        var played = "player: sound played\nplayer: animation rifle own played\n";
+        Assert.Equal(played, output.ToString());
+        Assert.Contains("ammo=0 ", Program.Step("Fire1"));
+        Assert.Equal(played, output.ToString());
     }
 
     [Fact]
