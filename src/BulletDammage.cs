@@ -16,8 +16,8 @@ public class BulletDammage : MonoBehaviour
     public virtual void OnCollisionEnter(Collision info)
     {
         // The receiver on the hit object gets the damage value; with DontRequireReceiver, objects
-        // without an ApplyDammage method are silently skipped.
-        info.transform.SendMessage("ApplyDammage", Dammage, SendMessageOptions.DontRequireReceiver);
+        // without a DeductPoints method are silently skipped.
+        info.transform.SendMessage("DeductPoints", Dammage, SendMessageOptions.DontRequireReceiver);
     }
 
     public virtual void Main()

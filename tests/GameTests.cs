@@ -50,11 +50,11 @@ public class GameTests
     }
 
     [Fact]
-    public void BulletFliesAlongFacingForThreeSeconds()
+    public void BulletFliesHitsAndExpires()
     {
         Program.Build();
         Program.Step("mouse 0");
-        Frames(49);
+        Assert.Contains("(gone)", Frames(49));
         Assert.True(Vector3.Distance(Find("bullet").transform.position, new Vector3(0, 0, 20)) < 0.01f);
         Assert.Contains("bullets=1 ", Frames(100));
         Assert.Contains("bullets=0 ", Frames(1));
