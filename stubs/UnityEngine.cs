@@ -37,13 +37,14 @@ public class Object
         return (T)copy.components[original.gameObject.components.IndexOf(original)];
     }
 
-    public static void Destroy(GameObject obj, float seconds = 0) => Scene.current.dying[obj] = Scene.current.time + (decimal)seconds;
+    public static void Destroy(GameObject obj, float seconds = 0) => obj.due = Scene.current.time + (decimal)seconds;
 }
 
 public class GameObject : Object
 {
     public string name;
     public bool active = true;
+    internal decimal? due;
     public List<Component> components = new();
 
     public GameObject(string name)
@@ -126,10 +127,11 @@ public static class Physics
     public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit)
     {
         hit = new RaycastHit { distance = float.PositiveInfinity };
+        var d = N.Vector3.Normalize(direction);
         foreach (var c in Scene.current.Colliders())
         {
             var o = (N.Vector3)origin - c.transform.position;
-            float b = N.Vector3.Dot(o, N.Vector3.Normalize(direction)), e = o.LengthSquared() - c.radius * c.radius;
+            float b = N.Vector3.Dot(o, d), e = o.LengthSquared() - c.radius * c.radius;
             var t = -b - MathF.Sqrt(b * b - e);
             if (e > 0 && t > 0 && t < hit.distance)
                 hit = new RaycastHit { distance = t, transform = c.transform };
@@ -160,7 +162,6 @@ public class Scene
     public static Scene current = new();
     public List<GameObject> objects = new();
     public decimal time;
-    internal Dictionary<GameObject, decimal> dying = new();
     HashSet<(Collider, Collider)> touching = new();
 
     internal List<Collider> Colliders() => objects.Where(o => o.active).SelectMany(o => o.components.OfType<Collider>()).ToList();
@@ -186,7 +187,7 @@ public class Scene
                     Enter(b, a);
                 }
             }
-        objects.RemoveAll(o => dying.TryGetValue(o, out var due) && due <= time);
+        objects.RemoveAll(o => o.due <= time);
         Input.pressed = null;
     }
 
