@@ -18,7 +18,7 @@ public class damage : MonoBehaviour
 
     public virtual void Update()
     {
-        if (Input.GetButtonDown("Fire1"))
+        if (Input.GetButtonDown("Fire1") && GlobalAmmo.CurrentAmmo > 0)
         {
             RaycastHit shot = new RaycastHit();
             // The ray has no length limit; range is checked afterwards from the hit distance.

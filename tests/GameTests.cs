@@ -15,6 +15,7 @@ public class GameTests
     public void HitscanDamagesUnder15AndKills()
     {
         Program.Build();
+        GlobalAmmo.CurrentAmmo = 3;
         Program.Step("to 0 0 -5.5");
         Assert.Contains("enemy=10 ", Program.Step("Fire1"));
         Program.Step("to 0 0 0");
@@ -32,7 +33,7 @@ public class GameTests
         Assert.Contains("ammo=0 ", Program.Step("Fire1"));
         var played = "player: sound played\nplayer: animation rifle own played\n";
         Assert.Equal(played, output.ToString());
-        Assert.Contains("ammo=0 ", Program.Step("Fire1"));
+        Assert.Contains("ammo=0 enemy=5 ", Program.Step("Fire1"));
         Assert.Equal(played, output.ToString());
     }
 
