@@ -27,7 +27,7 @@ public class damage : MonoBehaviour
                 TargetDistance = shot.distance;
                 // A hit at exactly 15 units or beyond does no damage.
                 if (!(TargetDistance >= AllowedRange))
-                    shot.transform.SendMessage("DeductPoints", DamageAmount);
+                    shot.transform.SendMessage("DeductPoints", DamageAmount, SendMessageOptions.DontRequireReceiver);
             }
         }
     }
