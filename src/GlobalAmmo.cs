@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
@@ -20,7 +19,7 @@ public class GlobalAmmo : MonoBehaviour
         // Equalize local and global vars
         InternalAmmo = CurrentAmmo;
         // Concatenating with an empty string turns the number into display text each frame.
-        AmmoDisplay.GetComponent<Text>().text = RuntimeServices.op_Addition(string.Empty, InternalAmmo);
+        AmmoDisplay.GetComponent<Text>().text = string.Empty + InternalAmmo;
     }
 
     public virtual void Main()

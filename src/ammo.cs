@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
@@ -16,7 +15,7 @@ public class ammo : MonoBehaviour
     {
         // Equalize local and global vars
         InternalAmmo = CurrentAmmo;
-        AmmoDisplay.GetComponent<Text>().text = RuntimeServices.op_Addition(string.Empty, InternalAmmo);
+        AmmoDisplay.GetComponent<Text>().text = string.Empty + InternalAmmo;
     }
 
     public virtual void Main()
