@@ -13,8 +13,7 @@ public class shot : MonoBehaviour
     {
         if (Input.GetButtonDown("Fire1") && GlobalAmmo.CurrentAmmo > 0)
         {
-            var s = GetComponent<AudioSource>();
-            s.Play();
+            GetComponent<AudioSource>().Play();
             GetComponent<Animation>().Play("rifle own");
             GlobalAmmo.CurrentAmmo -= 1;
         }
