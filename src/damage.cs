@@ -25,7 +25,7 @@ public class damage : MonoBehaviour
             {
                 TargetDistance = shot.distance;
                 // A hit at exactly 15 units or beyond does no damage.
-                if (!(TargetDistance >= AllowedRange))
+                if (TargetDistance < AllowedRange)
                     shot.transform.SendMessage("DeductPoints", DamageAmount, SendMessageOptions.DontRequireReceiver);
             }
         }
